@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class RetryButtonScript : Button {
+
+  public override void OnClick() {
+    SceneManager.LoadPreviousScene();
+  }
+}
