@@ -1,7 +1,7 @@
 /// <summary>
 /// locked is 1 for locked and 0 for unlocked. matrixSize is the side of the square mazeMatrix.
 /// </summary>
-public class MapState
+public partial class MapState
 {
 		public int difficulty;
 		public int mapNumber;
