@@ -17,6 +17,14 @@ namespace UnityEngine {
 			Engine.destroying.Add ((GameObject)obj);
 		}
 
+		/// <summary>
+		/// The active objects of the scene of that type, or the components of that type on them.
+		/// </summary>
+		public static Object[] FindObjectsOfType (System.Type type) {
+			IEnumerable<GameObject> live = Engine.objects.Where (o => o.activeInHierarchy);
+			return type == typeof(GameObject) ? live.ToArray () : live.SelectMany (o => o.components).Where (type.IsInstanceOfType).ToArray ();
+		}
+
 		public static void DontDestroyOnLoad (Object target) {
 			((GameObject)target).kept = true;
 		}
