@@ -176,6 +176,10 @@ static class Scenes {
 		animator.AddState ("PlayerWin", 1, false);
 		animator.AddState ("PlayerDead", 1.5f, false, 1.5f, "ShowFailedScreen");
 		playerController.animator = animator;
+		GameObject stone = Sprite ("Stone", 0, 0);
+		stone.tag = "Stone";
+		stone.AddComponent<Collider2D> ();
+		playerController.stonePrefab = Prefab (stone);
 		GameObject foot = Make ("PlayerFoot", 0, -0.5f, player);
 		foot.tag = "FootCollider";
 		foot.AddComponent<Collider2D> ();

@@ -13,6 +13,7 @@ public class PlayerController : MonoBehaviour {
 	public GameObject keyPicked;
 	public GameObject startText;
 	public GameObject messageText;
+	public GameObject stonePrefab;
 
 	public bool dead;
 	public GameObject gamePad;
@@ -59,6 +60,26 @@ public class PlayerController : MonoBehaviour {
 		keyPicked.SetActive(true);
 		Destroy(key);
 		audioManager.SendMessage ("Play", 6);
+	}
+
+	void OnStoneCollisionStay(GameObject stone) {
+		lastCollidedStone = stone;
+	}
+
+	void OnStoneCollisionExit() {
+		lastCollidedStone = null;
+	}
+
+	void DropStone() {
+		GameObject stone = (GameObject) Instantiate(stonePrefab);
+		stone.transform.position = transform.position;
+	}
+
+	void PickupStone() {
+		if (lastCollidedStone != null) {
+			Destroy(lastCollidedStone);
+			lastCollidedStone = null;
+		}
 	}
 
 	public void OnChestOpen() {
