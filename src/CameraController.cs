@@ -7,7 +7,6 @@ public class CameraController : MonoBehaviour {
 
 	void Update () {
 		Vector3 playerPosition = GameObject.FindGameObjectWithTag("Player").transform.position;
-		// position returns a copy, so Set changes only that copy and the camera does not move.
-		Camera.main.transform.position.Set(playerPosition.x, playerPosition.y, 0);
+		Camera.main.transform.position = new Vector3(playerPosition.x, playerPosition.y, Camera.main.transform.position.z);
 	}
 }

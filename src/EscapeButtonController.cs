@@ -10,9 +10,7 @@ public class EscapeButtonController : MonoBehaviour
 		void Update ()
 		{
 				if (Application.platform == RuntimePlatform.Android) {
-						// GetKey is true on every frame the key is held, so holding it can pop
-						// several scenes in a row.
-						if (Input.GetKey (KeyCode.Escape)) {
+						if (Input.GetKeyDown (KeyCode.Escape)) {
 								if (loadPreviousScene) {
 										// loadPreviousScene takes precedence, so exit only works
 										// when loadPreviousScene is false.

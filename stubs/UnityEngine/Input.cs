@@ -25,6 +25,7 @@ namespace UnityEngine {
 		public static HashSet<KeyCode> keys = new HashSet<KeyCode> ();
 		public static Touch[] touches = new Touch[0];
 		static bool lastMouseButton;
+		static HashSet<KeyCode> lastKeys = new HashSet<KeyCode> ();
 
 		public static int touchCount { get { return touches.Length; } }
 
@@ -47,8 +48,16 @@ namespace UnityEngine {
 			return keys.Contains (key);
 		}
 
+		/// <summary>
+		/// True only on the frame the key goes down.
+		/// </summary>
+		public static bool GetKeyDown (KeyCode key) {
+			return keys.Contains (key) && !lastKeys.Contains (key);
+		}
+
 		internal static void EndFrame () {
 			lastMouseButton = mouseButton;
+			lastKeys = new HashSet<KeyCode> (keys);
 		}
 	}
 
