@@ -30,7 +30,7 @@ public static class Game {
 	}
 
 	/// <summary>
-	/// A fresh start on Android, at Title.
+	/// A fresh start on Android: Title loaded and started.
 	/// </summary>
 	public static void Start (int? seed, string prefs) {
 		Engine.Reset ();
@@ -41,6 +41,7 @@ public static class Game {
 		Application.platform = RuntimePlatform.Android;
 		Scenes.Register ();
 		Application.LoadLevel ("Title");
+		Frame ();
 		Frame ();
 	}
 

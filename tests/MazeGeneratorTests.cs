@@ -34,4 +34,17 @@ public class MazeGeneratorTests {
 			Assert.DoesNotContain ((playerRow > half ? 2 : 0) + (playerColumn > half ? 1 : 0), quarters);
 		}
 	}
+
+	[Fact]
+	public void TrapCountsFollowTheLevelAndTheDifficulty () {
+		UnityEngine.Random.seed = 1;
+		// difficulty, level, then the ground, wall and saw traps expected
+		int[,] cases = { { 1, 1, 1, 1, 0 }, { 2, 3, 4, 2, 1 }, { 3, 5, 6, 3, 2 }, { 1, 7, 4, 4, 0 }, { 2, 9, 5, 5, 3 }, { 3, 11, 6, 7, 5 } };
+		for (int i = 0; i < cases.GetLength (0); i++) {
+			int[] cells = Cells (new MazeGenerator ().GenerateMaze (cases [i, 0], cases [i, 1]));
+			Assert.Equal (cases [i, 2], cells.Count (c => c == GameConstants.GROUND_TRAP));
+			Assert.Equal (cases [i, 3], cells.Count (c => c == GameConstants.WALL_TRAP));
+			Assert.Equal (cases [i, 4], cells.Count (c => c == GameConstants.SAW_TRAP));
+		}
+	}
 }

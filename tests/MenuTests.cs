@@ -3,6 +3,75 @@ using Xunit;
 
 public class MenuTests {
 	[Fact]
+	public void MenuMusicPlaysOnceThroughTheMenusStopsInAMazeAndPlaysAgainOnTheMenus () {
+		Play.Start ();
+		Play.Do ("tap Play", "tap Easy");
+		Assert.Single (Object.FindObjectsOfType (typeof(MusicScript)));
+		Assert.Equal (1, Play.Count ("Sound: MenuMusic source 0 plays"));
+		Play.Do ("tap Map_1");
+		Assert.False (Play.Find ("MenuMusic").audio.isPlaying);
+		Play.Do ("tap PauseButton", "tap Back");
+		Assert.Equal ("MapSelectScreen", Application.loadedLevelName);
+		Assert.Equal (2, Play.Count ("Sound: MenuMusic source 0 plays"));
+	}
+
+	[Fact]
+	public void TitleShowsAChildDirectedBannerAtTheTop () {
+		Play.Start ();
+		Assert.Equal (1, Play.Count ("Banner (stand-in, no ad shown): 320x50 at Top, child-directed: True"));
+	}
+
+	[Fact]
+	public void QuitDestroysTheBannerAndQuits () {
+		Play.Start ();
+		Play.Do ("tap Quit");
+		Assert.Equal (1, Play.Count ("Banner (stand-in) destroyed"));
+		Assert.True (Application.quitRequested);
+	}
+
+	[Fact]
+	public void AButtonBouncesPlaysItsSoundAndClicksAfterItsWaitButNotWhenDisabled () {
+		Play.Start ();
+		Play.Find ("Play").GetComponent<LoadSceneButton> ().waitTimeAfterClick = 0.5f;
+		Game.Press ("Play");
+		Game.Release ();
+		Game.Run (0.1f);
+		Assert.True (Play.Find ("Play").transform.localScale.x < 1);
+		Assert.Equal (1, Play.Count ("Sound: Play source 0 plays"));
+		Game.Run (0.5f);
+		Assert.Equal ("Title", Application.loadedLevelName);
+		Game.Run (0.5f);
+		Assert.Equal ("DifficultySelect", Application.loadedLevelName);
+		Play.Find ("Easy").GetComponent<LoadSceneButton> ().SetClickEnabled (false);
+		Game.Press ("Easy");
+		Game.Release ();
+		Assert.Equal (1, Play.Find ("Easy").transform.localScale.x);
+		Play.Do ("wait 1");
+		Assert.Equal ("DifficultySelect", Application.loadedLevelName);
+		Assert.Equal (0, Play.Count ("Sound: Easy source 0 plays"));
+	}
+
+	[Fact]
+	public void FollowAndZoomTouchControllersDragTheirObjectAndZoomTheCameraWhilePressed () {
+		Play.Start ();
+		GameObject follower = new GameObject ("Follower");
+		follower.AddComponent<FollowTouchController> ().useMouse = true;
+		follower.AddComponent<ZoomTouchController> ().useMouse = true;
+		float size = Camera.main.orthographicSize;
+		Input.mousePosition = Camera.main.WorldToScreenPoint (new Vector3 (4, -3, 0));
+		Input.mouseButton = true;
+		Game.Run (0.5f);
+		Vector3 dragged = follower.transform.position;
+		Assert.True (dragged.x > 0 && dragged.y < 0);
+		Assert.True (Camera.main.orthographicSize > size);
+		Game.Release ();
+		size = Camera.main.orthographicSize;
+		Game.Run (0.5f);
+		Assert.Equal (dragged, follower.transform.position);
+		Assert.Equal (size, Camera.main.orthographicSize);
+	}
+
+	[Fact]
 	public void PlayOpensDifficultySelectAndADifficultyOpensMapSelectWithIt () {
 		Play.Start ();
 		Play.Do ("tap Play");

@@ -20,6 +20,15 @@ static class Play {
 		}
 	}
 
+	/// <summary>
+	/// Runs frames until done, for 20 s at the most.
+	/// </summary>
+	public static void Until (System.Func<bool> done) {
+		for (int frame = 0; frame < 600 && !done (); frame++) {
+			Game.Frame ();
+		}
+	}
+
 	public static GameObject Find (string name) {
 		return GameObject.Find (name);
 	}
