@@ -23,7 +23,7 @@ namespace UnityEngine {
 		public static Vector3 mousePosition;
 		public static bool mouseButton;
 		public static HashSet<KeyCode> keys = new HashSet<KeyCode> ();
-		public static Touch[] touches = new Touch[0];
+		static Touch[] touches = new Touch[0];
 		static bool lastMouseButton;
 		static HashSet<KeyCode> lastKeys = new HashSet<KeyCode> ();
 

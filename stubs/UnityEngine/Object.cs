@@ -138,12 +138,9 @@ namespace UnityEngine {
 
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner.transform; } }
-		public string tag { get { return owner.tag; } }
 		public AudioSource audio { get { return owner.audio; } }
 		public GUIText guiText { get { return owner.guiText; } }
-		public Collider collider { get { return owner.collider; } }
 		public Collider2D collider2D { get { return owner.collider2D; } }
-		public Renderer renderer { get { return owner.renderer; } }
 
 		public T GetComponent<T> () where T : Component {
 			return owner.GetComponent<T> ();

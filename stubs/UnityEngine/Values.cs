@@ -31,15 +31,6 @@ namespace UnityEngine {
 			this.z = z;
 		}
 
-		public Vector3 (float x, float y) : this (x, y, 0) {
-		}
-
-		public void Set (float newX, float newY, float newZ) {
-			x = newX;
-			y = newY;
-			z = newZ;
-		}
-
 		/// <summary>
 		/// t is clamped to 0..1.
 		/// </summary>
