@@ -12,7 +12,7 @@ namespace UnityEngine {
 		internal static HashSet<int> ignoredLayers = new HashSet<int> ();
 		internal static string pendingLevel;
 		static Dictionary<string, Action> scenes = new Dictionary<string, Action> ();
-		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo> ();
+		static Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo> ();
 		static List<Collider2D[]> contacts = new List<Collider2D[]> ();
 		static bool building;
 
@@ -166,7 +166,7 @@ namespace UnityEngine {
 		/// An exception is printed, as Unity's console would, and the game goes on.
 		/// </summary>
 		static bool Call (MonoBehaviour behaviour, string methodName, params object[] args) {
-			string key = behaviour.GetType () + "." + methodName + "/" + args.Length;
+			(Type, string, int) key = (behaviour.GetType (), methodName, args.Length);
 			MethodInfo method;
 			if (!methods.TryGetValue (key, out method)) {
 				for (Type type = behaviour.GetType (); method == null && type != typeof(MonoBehaviour); type = type.BaseType) {
