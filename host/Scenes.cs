@@ -255,18 +255,18 @@ static class Scenes {
 	static void YouEscaped () {
 		Camera ();
 		SceneController controller = Make ("SceneController", 0, 0).AddComponent<SceneController> ();
-		GameObject[] stars = new GameObject[3];
+		GameObject[] stars = new GameObject[3], emptyStars = new GameObject[3];
 		for (int i = 0; i < 3; i++) {
-			Sprite ("empty_star_" + (i + 1), 3 * i - 3, 1);
+			emptyStars [i] = Sprite ("empty_star_" + (i + 1), 3 * i - 3, 1);
 			stars [i] = Sprite ("star_" + (i + 1), 3 * i - 3, 1);
 			stars [i].AddComponent<AudioSource> ();
 		}
 		controller.star_1 = stars [0];
 		controller.star_2 = stars [1];
 		controller.star_3 = stars [2];
-		controller.empty_star_1 = GameObject.Find ("empty_star_1");
-		controller.empty_star_2 = GameObject.Find ("empty_star_2");
-		controller.empty_star_3 = GameObject.Find ("empty_star_3");
+		controller.empty_star_1 = emptyStars [0];
+		controller.empty_star_2 = emptyStars [1];
+		controller.empty_star_3 = emptyStars [2];
 		controller.backToMapSelectionButton = Button<BackToMapButton> ("backToMapSelectionButton", 0, -3).gameObject;
 	}
 
