@@ -29,9 +29,9 @@ public static class GameStateManager {
 		if (mapState.stars < stars) {
 			mapState.stars = stars;
 		}
-		// Stores the reference itself. matrixSize is not updated here, so the saved cells follow
-		// whatever size was loaded earlier.
+		// Stores the reference itself, with its size, so all its cells are saved.
 		mapState.mazeMatrix = mazeMatrix;
+		mapState.matrixSize = mazeMatrix.GetLength(0);
 		SaveMapState (mapState);
 
 		// Any map with stars unlocks the next one. k stops at 10, so k+1 never goes past index 11.

@@ -38,7 +38,7 @@ public class ProgressTests {
 	}
 
 	[Fact]
-	public void SaveMapStarsKeepsTheBestUnlocksTheNextMapOnlyWhenItHasStarsAndNothingPastTwelve () {
+	public void SaveMapStarsKeepsTheBestSavesTheWholeMazeUnlocksTheNextMapOnlyWhenItHasStarsAndNothingPastTwelve () {
 		Play.Start ();
 		MapState[,] states = GameStateManager.LoadMapStates ();
 		for (int map = 4; map < GameStateManager.MAX_MAP_COUNT; map++) {
@@ -46,16 +46,17 @@ public class ProgressTests {
 			states [2, map].locked = 1;
 			states [2, map].matrixSize = 0;
 		}
-		GameStateManager.SaveMapStars (3, 6, 2, null);
-		GameStateManager.SaveMapStars (3, 6, 1, null);
+		int[,] maze = { { 1, 0 }, { 0, 7 } };
+		GameStateManager.SaveMapStars (3, 6, 2, maze);
+		GameStateManager.SaveMapStars (3, 6, 1, maze);
 		Assert.Equal (2, states [2, 5].stars);
 		Assert.Equal (1, GameStateManager.GetLastStars ());
 		Assert.Equal (0, states [2, 6].locked);
-		GameStateManager.SaveMapStars (3, 8, 0, null);
+		GameStateManager.SaveMapStars (3, 8, 0, maze);
 		Assert.Equal (0, states [2, 7].locked);
 		Assert.Equal (1, states [2, 8].locked);
-		GameStateManager.SaveMapStars (3, 12, 3, null);
-		Assert.Equal ("3_12_3_0_0_", PlayerPrefs.GetString ("3_12", ""));
+		GameStateManager.SaveMapStars (3, 12, 3, maze);
+		Assert.Equal ("3_12_3_0_2_1007", PlayerPrefs.GetString ("3_12", ""));
 		Assert.Equal ("3_7_0_0_0_", PlayerPrefs.GetString ("3_7", ""));
 	}
 
