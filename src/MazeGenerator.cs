@@ -526,7 +526,7 @@ public class MazeGenerator {
 		int tries = 40;
 		
 		//Random pick a section
-		int section = UnityEngine.Random.Range(1, 4);
+		int section = UnityEngine.Random.Range(1, 5);
 		bool doorPlaced = false;
 		
 		do {

@@ -19,7 +19,7 @@ public class MazeGeneratorTests {
 			Assert.Equal (size, maze.GetLength (1));
 			for (int i = 0; i < size; i++) {
 				foreach (int border in new[] { maze [0, i], maze [size - 1, i], maze [i, 0], maze [i, size - 1] }) {
-					Assert.Contains (border, new[] { GameConstants.WALL_TOP, GameConstants.WALL, GameConstants.DOOR });
+					Assert.Contains (border, new[] { GameConstants.WALL_TOP, GameConstants.WALL, GameConstants.WALL_TRAP, GameConstants.DOOR });
 				}
 			}
 			Assert.Single (Cells (maze), GameConstants.DOOR);
