@@ -11,6 +11,7 @@ public abstract class Button : TouchableObject {
 	public float scaleSpeed = 1;
 
 	private bool clicked;
+	private float waitLeft;
 	private int direction;
 	private const int DIRECTION_DOWN = 0;
 	private const int DIRECTION_UP = 1;
@@ -33,10 +34,8 @@ public abstract class Button : TouchableObject {
 	/// </summary>
 	public override void Update() {
 		if (clicked) {
-			waitTimeAfterClick -= Time.deltaTime;
-			// The wait is counted down in place and never restored, so later clicks on the same
-			// button fire on the next frame.
-			if (waitTimeAfterClick < 0) {
+			waitLeft -= Time.deltaTime;
+			if (waitLeft < 0) {
 				OnClick();
 				clicked = false;
 			}
@@ -58,6 +57,7 @@ public abstract class Button : TouchableObject {
 					isAnimating = false;
 					if (clickEnabled) {
 						clicked = true;
+						waitLeft = waitTimeAfterClick;
 					}
 					return;
 				}
