@@ -78,7 +78,7 @@ namespace UnityEngine {
 			}
 		}
 
-		static IEnumerable<GameObject> Live () {
+		internal static IEnumerable<GameObject> Live () {
 			return objects.Where (o => o.activeInHierarchy).ToArray ();
 		}
 

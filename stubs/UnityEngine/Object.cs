@@ -21,7 +21,7 @@ namespace UnityEngine {
 		/// The active objects of the scene of that type, or the components of that type on them.
 		/// </summary>
 		public static Object[] FindObjectsOfType (System.Type type) {
-			IEnumerable<GameObject> live = Engine.objects.Where (o => o.activeInHierarchy);
+			IEnumerable<GameObject> live = Engine.Live ();
 			return type == typeof(GameObject) ? live.ToArray () : live.SelectMany (o => o.components).Where (type.IsInstanceOfType).ToArray ();
 		}
 
