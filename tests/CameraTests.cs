@@ -6,10 +6,10 @@ public class CameraTests {
 	public void TheCameraStaysOnThePlayerAndTheTorchFollowsItAndFlickers () {
 		Play.Start ();
 		Play.OpenMap (1, 5, Play.Maze (11, "18", "170"));
-		Transform mask = Play.Find ("Mask").transform;
+		Transform mask = GameObject.Find ("Mask").transform;
 		Vector3 scale = mask.localScale;
 		Play.Do ("hold ArrowRight 0.2");
-		Vector3 player = Play.Find ("Player").transform.position, camera = Camera.main.transform.position;
+		Vector3 player = GameObject.Find ("Player").transform.position, camera = Camera.main.transform.position;
 		Assert.Equal (Play.Cell (11, 1, 2), player);
 		Assert.Equal (player.x, camera.x);
 		Assert.Equal (player.y, camera.y);

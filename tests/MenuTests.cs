@@ -9,7 +9,7 @@ public class MenuTests {
 		Assert.Single (Object.FindObjectsOfType (typeof(MusicScript)));
 		Assert.Equal (1, Play.Count ("Sound: MenuMusic source 0 plays"));
 		Play.Do ("tap Map_1");
-		Assert.False (Play.Find ("MenuMusic").audio.isPlaying);
+		Assert.False (GameObject.Find ("MenuMusic").audio.isPlaying);
 		Play.Do ("tap PauseButton", "tap Back");
 		Assert.Equal ("MapSelectScreen", Application.loadedLevelName);
 		Assert.Equal (2, Play.Count ("Sound: MenuMusic source 0 plays"));
@@ -32,20 +32,20 @@ public class MenuTests {
 	[Fact]
 	public void AButtonBouncesPlaysItsSoundAndClicksAfterItsWaitButNotWhenDisabled () {
 		Play.Start ();
-		Play.Find ("Play").GetComponent<LoadSceneButton> ().waitTimeAfterClick = 0.5f;
+		GameObject.Find ("Play").GetComponent<LoadSceneButton> ().waitTimeAfterClick = 0.5f;
 		Game.Press ("Play");
 		Game.Release ();
 		Game.Run (0.1f);
-		Assert.True (Play.Find ("Play").transform.localScale.x < 1);
+		Assert.True (GameObject.Find ("Play").transform.localScale.x < 1);
 		Assert.Equal (1, Play.Count ("Sound: Play source 0 plays"));
 		Game.Run (0.5f);
 		Assert.Equal ("Title", Application.loadedLevelName);
 		Game.Run (0.5f);
 		Assert.Equal ("DifficultySelect", Application.loadedLevelName);
-		Play.Find ("Easy").GetComponent<LoadSceneButton> ().SetClickEnabled (false);
+		GameObject.Find ("Easy").GetComponent<LoadSceneButton> ().SetClickEnabled (false);
 		Game.Press ("Easy");
 		Game.Release ();
-		Assert.Equal (1, Play.Find ("Easy").transform.localScale.x);
+		Assert.Equal (1, GameObject.Find ("Easy").transform.localScale.x);
 		Play.Do ("wait 1");
 		Assert.Equal ("DifficultySelect", Application.loadedLevelName);
 		Assert.Equal (0, Play.Count ("Sound: Easy source 0 plays"));
@@ -90,16 +90,16 @@ public class MenuTests {
 		states [1, 2].stars = 0;
 		Play.Start ();
 		Play.Do ("tap Play", "tap Normal");
-		Assert.NotNull (Play.Find ("number_1"));
-		Assert.Null (Play.Find ("lock_1"));
-		Assert.NotNull (Play.Find ("FilledStar_1_2"));
-		Assert.Null (Play.Find ("EmptyStar_1_2"));
-		Assert.NotNull (Play.Find ("EmptyStar_1_3"));
-		Assert.Null (Play.Find ("FilledStar_1_3"));
-		Assert.NotNull (Play.Find ("lock_2"));
-		Assert.Null (Play.Find ("number_2"));
-		Assert.NotNull (Play.Find ("number_3"));
-		Assert.NotNull (Play.Find ("EmptyStar_3_1"));
+		Assert.NotNull (GameObject.Find ("number_1"));
+		Assert.Null (GameObject.Find ("lock_1"));
+		Assert.NotNull (GameObject.Find ("FilledStar_1_2"));
+		Assert.Null (GameObject.Find ("EmptyStar_1_2"));
+		Assert.NotNull (GameObject.Find ("EmptyStar_1_3"));
+		Assert.Null (GameObject.Find ("FilledStar_1_3"));
+		Assert.NotNull (GameObject.Find ("lock_2"));
+		Assert.Null (GameObject.Find ("number_2"));
+		Assert.NotNull (GameObject.Find ("number_3"));
+		Assert.NotNull (GameObject.Find ("EmptyStar_3_1"));
 		Play.Do ("tap Map_2");
 		Assert.Equal ("MapSelectScreen", Application.loadedLevelName);
 	}
@@ -110,7 +110,7 @@ public class MenuTests {
 		Play.Start ();
 		Play.Do ("tap Play", "tap Easy");
 		Game.Press ("Map_3");
-		Assert.NotNull (Play.Find ("Loading(Clone)"));
+		Assert.NotNull (GameObject.Find ("Loading(Clone)"));
 		Game.Release ();
 		Game.Run (1);
 		Assert.Equal ("MapLevel", Application.loadedLevelName);

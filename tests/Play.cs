@@ -29,10 +29,6 @@ static class Play {
 		}
 	}
 
-	public static GameObject Find (string name) {
-		return GameObject.Find (name);
-	}
-
 	public static int Count (string line) {
 		return output.ToString ().Split ('\n').Count (l => l.TrimEnd () == line);
 	}

@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 public class StoneTests {
@@ -7,10 +8,10 @@ public class StoneTests {
 		Play.OpenMap (1, 6, Play.Maze (11, "18", "170"));
 		Play.Do ("tap DropButton");
 		Assert.Equal (1, Play.Count ("Sound: AudioManager source 1 plays"));
-		Assert.Equal (Play.Cell (11, 1, 1), Play.Find ("Stone(Clone)").transform.position);
+		Assert.Equal (Play.Cell (11, 1, 1), GameObject.Find ("Stone(Clone)").transform.position);
 		Play.Do ("hold ArrowRight 0.2", "hold ArrowLeft 0.2", "tap PickupButton");
 		Assert.Equal (1, Play.Count ("Sound: AudioManager source 2 plays"));
-		Assert.Null (Play.Find ("Stone(Clone)"));
+		Assert.Null (GameObject.Find ("Stone(Clone)"));
 		Play.Do ("tap PickupButton");
 		Assert.DoesNotContain ("receiver", Play.output.ToString ());
 		Assert.DoesNotContain ("Exception", Play.output.ToString ());

@@ -9,11 +9,11 @@ public class WinTests {
 		Play.Start ();
 		Play.OpenMap (difficulty, level, Play.Maze (7 + 4 * difficulty, "18", "17666"));
 		Play.Do ("hold ArrowRight 0.2", "hold ArrowRight 0.2");
-		TimerScript timer = Play.Find ("Timer").GetComponent<TimerScript> ();
+		TimerScript timer = GameObject.Find ("Timer").GetComponent<TimerScript> ();
 		timer.SetTime (timeLeft);
 		timer.Stop ();
 		Play.Do ("hold ArrowRight 0.2");
-		Play.Until (() => Play.Find ("Player").GetComponent<Animator> ().state == "PlayerWin");
+		Play.Until (() => GameObject.Find ("Player").GetComponent<Animator> ().state == "PlayerWin");
 	}
 
 	[Fact]
@@ -21,16 +21,16 @@ public class WinTests {
 		Play.Start ();
 		Play.OpenMap (1, 7, Play.Maze (11, "18", "17666"));
 		Play.Do ("hold ArrowRight 0.2");
-		Assert.NotNull (Play.Find ("ChestOpen"));
+		Assert.NotNull (GameObject.Find ("ChestOpen"));
 		Assert.Equal (1, Play.Count ("Sound: AudioManager source 9 plays"));
 		Play.Do ("wait 2");
-		Assert.Equal (1, Play.Find ("Chalice_1").GetComponent<SpriteRenderer> ().color.a);
-		Assert.Equal (0.2f, Play.Find ("Chalice_2").GetComponent<SpriteRenderer> ().color.a);
+		Assert.Equal (1, GameObject.Find ("Chalice_1").GetComponent<SpriteRenderer> ().color.a);
+		Assert.Equal (0.2f, GameObject.Find ("Chalice_2").GetComponent<SpriteRenderer> ().color.a);
 		Play.Do ("hold ArrowRight 0.2", "wait 2", "hold ArrowRight 0.2");
 		Assert.Equal (3, Play.Count ("Sound: AudioManager source 9 plays"));
-		Play.Until (() => Play.Find ("Player").GetComponent<Animator> ().state == "PlayerWin");
-		Assert.Equal (1, Play.Find ("Chalice_3").GetComponent<SpriteRenderer> ().color.a);
-		Assert.Equal ("Awesome!", Play.Find ("MessageText").guiText.text);
+		Play.Until (() => GameObject.Find ("Player").GetComponent<Animator> ().state == "PlayerWin");
+		Assert.Equal (1, GameObject.Find ("Chalice_3").GetComponent<SpriteRenderer> ().color.a);
+		Assert.Equal ("Awesome!", GameObject.Find ("MessageText").guiText.text);
 		Assert.Equal (1, Play.Count ("Sound: AudioManager source 7 plays"));
 		Game.Run (3.9f);
 		Assert.Equal ("MapLevel", Application.loadedLevelName);
@@ -45,14 +45,14 @@ public class WinTests {
 		Win (1, 10, 50);
 		Play.Until (() => Application.loadedLevelName == "YouEscaped");
 		Game.Run (0.9f);
-		Assert.NotNull (Play.Find ("star_1"));
-		Assert.Null (Play.Find ("star_2"));
+		Assert.NotNull (GameObject.Find ("star_1"));
+		Assert.Null (GameObject.Find ("star_2"));
 		Assert.Equal (1, Play.Count ("Sound: star_1 source 0 plays"));
 		Game.Run (0.8f);
-		Assert.NotNull (Play.Find ("star_2"));
-		Assert.Null (Play.Find ("backToMapSelectionButton"));
+		Assert.NotNull (GameObject.Find ("star_2"));
+		Assert.Null (GameObject.Find ("backToMapSelectionButton"));
 		Game.Run (0.8f);
-		Assert.Null (Play.Find ("star_3"));
+		Assert.Null (GameObject.Find ("star_3"));
 		Play.Do ("tap backToMapSelectionButton");
 		Assert.Equal ("MapSelectScreen", Application.loadedLevelName);
 	}
@@ -65,7 +65,7 @@ public class WinTests {
 			for (int limit = 0; limit < 2; limit++) {
 				for (int over = 0; over < 2; over++) {
 					Win (difficulty, 9, limits [difficulty - 1, limit] + over);
-					Assert.Equal (messages [limit + over], Play.Find ("MessageText").guiText.text);
+					Assert.Equal (messages [limit + over], GameObject.Find ("MessageText").guiText.text);
 				}
 			}
 		}
