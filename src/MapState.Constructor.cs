@@ -4,10 +4,10 @@
 public partial class MapState {
   public int completed;
 
-  public MapState(int difficulty = -1, int mapNunmer = -1) {
+  public MapState(int difficulty = -1, int mapNumber = -1) {
     this.difficulty = difficulty;
     this.stars = 0;
-    this.mapNumber = mapNunmer;
+    this.mapNumber = mapNumber;
     this.locked = 0;
     this.completed = 0;
   }
