@@ -8,7 +8,7 @@ public class PickupButton : Button {
     playerObject.SendMessage("PickupStone");
 
     GameObject audioManagerObject = GameObject.Find("AudioManager");
-    audioManagerObject.SendMessage("Play", 2);
+    audioManagerObject.SendMessage("Play", AudioManager.SFX_PICKUP_STONE);
   }
 
 }

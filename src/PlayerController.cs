@@ -59,7 +59,7 @@ public class PlayerController : MonoBehaviour {
 		hasKey = true;
 		keyPicked.SetActive(true);
 		Destroy(key);
-		audioManager.SendMessage ("Play", 6);
+		audioManager.SendMessage ("Play", AudioManager.SFX_GET_KEY);
 	}
 
 	void OnStoneCollisionStay(GameObject stone) {
@@ -160,7 +160,7 @@ public class PlayerController : MonoBehaviour {
 		// After completion, a late trap hit cannot turn a win into a death.
 		if (!completed) {
 			dead = true;
-			audioManager.SendMessage ("Play", 10);
+			audioManager.SendMessage ("Play", AudioManager.SFX_DIE);
 			animator.Play("PlayerDead");
 		}
 	}

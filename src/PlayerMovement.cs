@@ -100,7 +100,7 @@ public class PlayerMovement : MonoBehaviour {
 	private void PlayStepSound() {
 		stepTime += Time.deltaTime;
 		if (stepTime >= .2f) {
-			playerController.audioManager.SendMessage("Play", 0);
+			playerController.audioManager.SendMessage("Play", AudioManager.SFX_STEP);
 			stepTime = 0;
 		}
 	}

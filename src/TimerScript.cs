@@ -36,7 +36,7 @@ public class TimerScript : MonoBehaviour {
 				}
 
 				if (time == 36) {
-					audioManager.SendMessage("Play", 5);
+					audioManager.SendMessage("Play", AudioManager.MUSIC_TIMEOUT);
 				}
 			}
 		}
