@@ -11,7 +11,7 @@ public class LoadMapState : MonoBehaviour {
 
     MapState[,] mapStates = GameStateManager.LoadMapStates();
 
-    int numberOfLevels = 12;
+    int numberOfLevels = GameStateManager.MAX_MAP_COUNT;
 
     //Update the level selector map
     for (int i = 1; i <= numberOfLevels; i++)

@@ -36,7 +36,7 @@ public class Maze : MonoBehaviour {
 	
 	void Awake () {
 		
-		// Indexes 0-3 hold the ground variants and 4 the plain groundPrefab_1, matching the PATH
+		// Indexes 0-3 hold the ground variants and 4 the plain groundPrefab_1, matching the GROUND
 		// roll below.
 		grounds = new GameObject[5];
 		grounds[0] = groundPrefab_2;
@@ -56,7 +56,7 @@ public class Maze : MonoBehaviour {
 			// back to difficulty 1, level 10.
 			level = (int) parameters["LEVEL"];
 		} else {
-			difficulty = 1;
+			difficulty = GameConstants.DIFFICULTY_EASY;
 			level = 10;
 		}
 		
@@ -101,16 +101,16 @@ public class Maze : MonoBehaviour {
 				// Unknown codes place nothing, but the position still advances.
 				switch (obj) {
 				
-				case 8: //DOOR
+				case GameConstants.DOOR:
 					CreateMazeObject (tempX, tempY, doorPrefab);
 					break;
 					
-				case 9: //KEY
+				case GameConstants.KEY:
 					CreateMazeObject (tempX, tempY, groundPrefab_1);
 					CreateMazeObject(tempX, tempY, keyPrefab);
 					break;
 				
-				case 2: //WALL
+				case GameConstants.WALL:
 					
 					GameObject wallPrefab = wallPrefab_1;
 					// Values 7-9 out of 0-9 give the second wall about 30% of the time.
@@ -120,11 +120,11 @@ public class Maze : MonoBehaviour {
 					CreateMazeObject (tempX, tempY, wallPrefab);
 					break;
 					
-				case 1: //WALLTOP
+				case GameConstants.WALL_TOP:
 					CreateMazeObject (tempX, tempY, wallTopPrefab);
 					break;						
 					
-				case 0: //PATH
+				case GameConstants.GROUND:
 					
 					// Rolls 0-3 pick a variant at 5% each; 4-19 become plain ground, 80% in all.
 					int random = UnityEngine.Random.Range(0, 20);
@@ -134,27 +134,27 @@ public class Maze : MonoBehaviour {
 					CreateMazeObject (tempX, tempY, grounds[random]);
 					break;	
 					
-				case 3: //GROUND TRAP
+				case GameConstants.GROUND_TRAP:
 					CreateMazeObject (tempX, tempY, groundPrefab_1);
 					CreateMazeObject(tempX, tempY, groundTrapPrefab);
 					break;
 					
-				case 4: //WALL TRAP
+				case GameConstants.WALL_TRAP:
 					CreateMazeObject (tempX, tempY, wallPrefab_1);
 					CreateMazeObject(tempX, tempY, wallTrapPrefab);
 					break;
 					
-				case 5: //SAW TRAP
+				case GameConstants.SAW_TRAP:
 					CreateMazeObject (tempX, tempY, groundPrefab_1);
 					CreateMazeObject(tempX, tempY, sawTrapPrefab);
 					break;
 				
-				case 6: //CHEST
+				case GameConstants.CHEST:
 					CreateMazeObject (tempX, tempY, groundPrefab_1);
 					CreateMazeObject(tempX, tempY, chestPrefab);
 					break;
 					
-				case 7: //START
+				case GameConstants.PLAYER:
 					
 					CreateMazeObject (tempX, tempY, groundPrefab_1);
 					
@@ -175,11 +175,11 @@ public class Maze : MonoBehaviour {
 		
 		bool shouldRecreate = false;
 		
-		if (difficulty == 1 && mazeSize != 11) {
+		if (difficulty == GameConstants.DIFFICULTY_EASY && mazeSize != 11) {
 			shouldRecreate = true;
-		} else if (difficulty == 2 && mazeSize != 15) {
+		} else if (difficulty == GameConstants.DIFFICULTY_NORMAL && mazeSize != 15) {
 			shouldRecreate = true;
-		} else if (difficulty == 3 && mazeSize != 19) {
+		} else if (difficulty == GameConstants.DIFFICULTY_HARD && mazeSize != 19) {
 			shouldRecreate = true;
 		}
 		
@@ -188,9 +188,9 @@ public class Maze : MonoBehaviour {
 	
 	void SetMazeTime() {
 		GameObject gameObject = GameObject.Find("Timer");
-		if (difficulty == 1) {
+		if (difficulty == GameConstants.DIFFICULTY_EASY) {
 			gameObject.SendMessage("SetTime", 120);	//2 min
-		} else if ( difficulty == 2 ) {
+		} else if ( difficulty == GameConstants.DIFFICULTY_NORMAL ) {
 			gameObject.SendMessage("SetTime", 240); //4 min
 		} else { 
 			gameObject.SendMessage("SetTime", 480); //8 min

@@ -651,7 +651,7 @@ public class MazeGenerator {
 		int col = currentCell.column;
 		int totalSize = visitedCells.GetLength(0);
 
-		int[] directionArray = new int[4]{0, 1, 2, 3};
+		int[] directionArray = new int[4]{Cell.LEFT, Cell.RIGHT, Cell.UP, Cell.DOWN};
 		ShuffleArray(directionArray);
 
 		for (int i = 0; i < directionArray.Length; i++) {

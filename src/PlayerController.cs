@@ -128,7 +128,7 @@ public class PlayerController : MonoBehaviour {
 
 		int stars;
 		
-		if (difficulty == 1) {
+		if (difficulty == GameConstants.DIFFICULTY_EASY) {
 			if (timeLeft <= 40) {
 				stars = 1;
 			} else if (timeLeft <= 60) {
@@ -136,7 +136,7 @@ public class PlayerController : MonoBehaviour {
 			} else {
 				stars = 3;
 			}
-		} else if (difficulty == 2) {
+		} else if (difficulty == GameConstants.DIFFICULTY_NORMAL) {
 			if (timeLeft <= 80) {
 				stars = 1;
 			} else if (timeLeft <= 120) {

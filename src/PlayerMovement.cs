@@ -32,8 +32,8 @@ public class PlayerMovement : MonoBehaviour {
 		
 		for (int i = 0; i < mazeSize; i++) {
 			for (int j = 0; j < mazeSize; j++) {
-				// Cell 7 is the start. If there are several, the last one in row order wins.
-				if (mazeMatrix[i, j] == 7) {
+				// The PLAYER cell is the start. If there are several, the last in row order wins.
+				if (mazeMatrix[i, j] == GameConstants.PLAYER) {
 					playerPositionRow = i;
 					playerPositionCol = j;
 				}
@@ -125,14 +125,14 @@ public class PlayerMovement : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Cells 1, 2, 4 and 8 block the way. There is no bounds check, so the maze edge must be made
-	/// of blocking cells.
+	/// Walls, wall tops, wall traps and the door block the way. There is no bounds check, so the
+	/// maze edge must be made of blocking cells.
 	/// </summary>
 	private bool CanWalk(int row, int col) {
-		if (mazeMatrix[row, col] == 2 || 
-		    mazeMatrix[row, col] == 1 || 
-		    mazeMatrix[row, col] == 4 ||
-		    mazeMatrix[row, col] == 8) {
+		if (mazeMatrix[row, col] == GameConstants.WALL || 
+		    mazeMatrix[row, col] == GameConstants.WALL_TOP || 
+		    mazeMatrix[row, col] == GameConstants.WALL_TRAP ||
+		    mazeMatrix[row, col] == GameConstants.DOOR) {
 			return false;
 		}
 		return true;
