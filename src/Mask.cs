@@ -3,12 +3,12 @@ using UnityEngine;
 public class Mask : MonoBehaviour {
 
 	float elapsedTime;
-	float lightTime;
+	float lightScale;
 	public float minRange;
 	public float maxRange;
 	
 	void Start () {
-		lightTime = 1.15f;
+		lightScale = 1.15f;
 	}
 	
 	void Update () {
@@ -17,10 +17,10 @@ public class Mask : MonoBehaviour {
 		
 		// Every half second a new target scale is picked; Lerp eases toward it, giving a flicker.
 		if (elapsedTime > 0.5f) {
-			lightTime = UnityEngine.Random.Range(minRange, maxRange);
+			lightScale = UnityEngine.Random.Range(minRange, maxRange);
 			elapsedTime = 0f;
 		}
 		
-		transform.localScale = Vector3.Lerp(transform.localScale, new Vector3(lightTime, lightTime, transform.localScale.z), Time.deltaTime * 1.0f);
+		transform.localScale = Vector3.Lerp(transform.localScale, new Vector3(lightScale, lightScale, transform.localScale.z), Time.deltaTime * 1.0f);
 	}
 }

@@ -60,7 +60,7 @@ public class MazeGenerator {
 		
 		Cell mazeCurrentCell = null;
 		Cell mazeAdjCell = null;
-		Stack visitedCelStack = new Stack();
+		Stack visitedCellStack = new Stack();
 		Stack visitedMazeCellStack = new Stack();
 		
 		//Pick a random direction, if the next cell is unvisited then remove the wall and change your direction to the unvisited cell.
@@ -78,13 +78,13 @@ public class MazeGenerator {
 			if (nextCell == null) {
 				//this will mean that the currentCell has no unvisited adjccent cells, which means we need to get the last
 				//one from the current list.
-				currentCell = (Cell) visitedCelStack.Pop();
+				currentCell = (Cell) visitedCellStack.Pop();
 				// Both stacks are pushed and popped together, so the logical cell and its grid
 				// position stay in step.
 				mazeStartCell = (Cell) visitedMazeCellStack.Pop();
 			}
 			else {
-				visitedCelStack.Push(mazeCurrentCell);
+				visitedCellStack.Push(mazeCurrentCell);
 				visitedMazeCellStack.Push(mazeAdjCell);
 				currentCell = nextCell;
 				visitedCells[currentCell.row, currentCell.column] = 1;
@@ -297,10 +297,10 @@ public class MazeGenerator {
 	/// Each loop gives up after about availableSpot.Count attempts, so fewer traps than asked may
 	/// be placed.
 	/// </summary>
-	private void AddRandomTraps(int groudTrapCount, int wallTrapCount, int sawTrapCount, int[,] maze) {
+	private void AddRandomTraps(int groundTrapCount, int wallTrapCount, int sawTrapCount, int[,] maze) {
 		int sizeEdge = maze.GetLength (0);
 		//Add ground traps
-		if (groudTrapCount > 0) {
+		if (groundTrapCount > 0) {
 			ArrayList availableSpot = new ArrayList();
 			//find all free spots where a ground trap can be add and add them to an array
 			for (int i = 0; i < sizeEdge; i++) {
@@ -313,7 +313,7 @@ public class MazeGenerator {
 
 			if(availableSpot.Count > 0) {
 				int tries = availableSpot.Count;
-				while(groudTrapCount > 0) {
+				while(groundTrapCount > 0) {
 					int randomPosition = UnityEngine.Random.Range(0, availableSpot.Count - 1);
 					Cell spot = (Cell) availableSpot[randomPosition];
 					
@@ -322,7 +322,7 @@ public class MazeGenerator {
 					   maze[spot.row - 1, spot.column] != GameConstants.GROUND_TRAP && maze[spot.row + 1, spot.column] != GameConstants.GROUND_TRAP &&
 					   maze[spot.row, spot.column] != GameConstants.GROUND_TRAP) {
 						maze[spot.row, spot.column] = GameConstants.GROUND_TRAP;
-						groudTrapCount--;
+						groundTrapCount--;
 					}
 					
 					if(tries-- < 0) {
@@ -386,16 +386,16 @@ public class MazeGenerator {
 			}
 			
 			if(availableSpot.Count > 0) {
-				int playerRow = -1;
+				int lastSawRow = -1;
 				int tries = availableSpot.Count;
 				while(sawTrapCount > 0) {
 					int randomPosition = UnityEngine.Random.Range(0, availableSpot.Count - 1);
 					Cell spot = (Cell) availableSpot[randomPosition];
 					
 					//this check is needed to avoid saw cliped in the wall
-					if(spot.row != playerRow) {
+					if(spot.row != lastSawRow) {
 						maze[spot.row, spot.column] = GameConstants.SAW_TRAP;
-						playerRow = spot.row;
+						lastSawRow = spot.row;
 						sawTrapCount--;
 					}
 					if(tries-- < 0) {
@@ -409,7 +409,7 @@ public class MazeGenerator {
 	
 	private void CarveRandomWalls(int difficulty, int level, int[,] maze) {
 		int size = maze.GetLength (0);
-		ArrayList confortableWall = new ArrayList ();
+		ArrayList comfortableWall = new ArrayList ();
 
 		//We need to find walls that lie between two other walls in a line
 		for (int i = 1; i < size - 1; i++) {
@@ -419,7 +419,7 @@ public class MazeGenerator {
 					// junctions stay intact.
 					if ((maze[i - 1, j] == GameConstants.WALL && maze[i + 1, j] == GameConstants.WALL) ||
 					    (maze[i, j - 1] == GameConstants.WALL && maze[i, j + 1] == GameConstants.WALL)) {
-						confortableWall.Add (new Cell (i, j));
+						comfortableWall.Add (new Cell (i, j));
 					}
 				}
 			}
@@ -445,12 +445,12 @@ public class MazeGenerator {
 			numberOfWalls = 2;
 		}
 
-		if (confortableWall.Count > 0) {
+		if (comfortableWall.Count > 0) {
 			for(int i = 0; i < numberOfWalls; i++) {
 				// The same spot can be drawn twice, so fewer walls than numberOfWalls may actually
 				// open.
-				int randomPosition = UnityEngine.Random.Range(0, confortableWall.Count - 1);
-				Cell spot = (Cell) confortableWall[randomPosition];
+				int randomPosition = UnityEngine.Random.Range(0, comfortableWall.Count - 1);
+				Cell spot = (Cell) comfortableWall[randomPosition];
 				
 				//we should remove the wall now, transforming into ground
 				maze[spot.row, spot.column] = GameConstants.GROUND;

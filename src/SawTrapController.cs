@@ -9,8 +9,8 @@ public class SawTrapController : GroundTrapScript {
   /// <summary>
   /// The saw slides at 2 units per second for 2.6 seconds, about 5.2 units, then reverses.
   /// </summary>
-  private const float maxDist = 2.6f;
-  private float distance;
+  private const float maxTravelTime = 2.6f;
+  private float elapsedTime;
 
   private bool isSpinning;
 
@@ -24,20 +24,20 @@ public class SawTrapController : GroundTrapScript {
 
     // Timer shared by both states: the travel time while spinning and the 2-second reset while
     // off.
-    distance += Time.deltaTime;
+    elapsedTime += Time.deltaTime;
   
     if(isSpinning) {
-      if(distance < maxDist) {
+      if(elapsedTime < maxTravelTime) {
         transform.Translate(direction * 2 * Time.deltaTime, 0, 0);
       }
       else {
         direction = -1 * direction; //toggle direction.
-        distance = 0;
+        elapsedTime = 0;
         TriggerSawOff();
       }
     }
-    else if (distance >= 2) {
-      distance = 0;
+    else if (elapsedTime >= 2) {
+      elapsedTime = 0;
       animator.Play("SawOn");
     }
   }

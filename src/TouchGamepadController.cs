@@ -29,7 +29,7 @@ public class TouchGamepadController : MonoBehaviour {
       return;
     }
 
-    Vector3 go_loc = Vector3.zero;
+    Vector3 worldTouchPosition = Vector3.zero;
     Vector3 center = gamePadCenter.transform.position;
     
     // Mouse input also drives touches on devices that emulate the mouse, so both paths set the
@@ -44,10 +44,10 @@ public class TouchGamepadController : MonoBehaviour {
     if (Input.touchCount > 0) {
       if (Input.GetTouch (0).phase == TouchPhase.Began) {
         isMoving = true;
-        Vector2 touchPos = Input.GetTouch (0).position;
-        Vector3 wp = new Vector3 (touchPos.x, touchPos.y, 0);
+        Vector2 screenTouchPosition = Input.GetTouch (0).position;
+        Vector3 screenTouchPosition3D = new Vector3 (screenTouchPosition.x, screenTouchPosition.y, 0);
         
-        go_loc = Camera.main.ScreenToWorldPoint (wp);
+        worldTouchPosition = Camera.main.ScreenToWorldPoint (screenTouchPosition3D);
       } else if (Input.GetTouch (0).phase == TouchPhase.Ended) {
         isMoving = false;
         directionX = 0; directionY = 0;
@@ -57,14 +57,14 @@ public class TouchGamepadController : MonoBehaviour {
     if (isMoving) {
       // While pressed, the position is read every frame from the mouse position, overriding the
       // touch start.
-      go_loc = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+      worldTouchPosition = Camera.main.ScreenToWorldPoint (Input.mousePosition);
     }
 
     // Vector3.zero means nothing is pressed, so the last direction is kept until a release clears
     // it.
-    if (go_loc != Vector3.zero){
-      directionX = go_loc.x - center.x;
-      directionY = go_loc.y - center.y;
+    if (worldTouchPosition != Vector3.zero){
+      directionX = worldTouchPosition.x - center.x;
+      directionY = worldTouchPosition.y - center.y;
       
       float threshold = 1f;
 
