@@ -187,20 +187,20 @@ public class Maze : MonoBehaviour {
 	}
 	
 	void SetMazeTime() {
-		GameObject gameObject = GameObject.Find("Timer");
+		GameObject timer = GameObject.Find("Timer");
 		if (difficulty == GameConstants.DIFFICULTY_EASY) {
-			gameObject.SendMessage("SetTime", 120);	//2 min
+			timer.SendMessage("SetTime", 120);	//2 min
 		} else if ( difficulty == GameConstants.DIFFICULTY_NORMAL ) {
-			gameObject.SendMessage("SetTime", 240); //4 min
+			timer.SendMessage("SetTime", 240); //4 min
 		} else { 
-			gameObject.SendMessage("SetTime", 480); //8 min
+			timer.SendMessage("SetTime", 480); //8 min
 		}
 	}
 	
 	void CreateMazeObject (float x, float y, GameObject prefab) {
-		GameObject gameObject = (GameObject)Instantiate(prefab);
-		gameObject.transform.position = new Vector2(x, y);
-		gameObject.transform.parent = transform;
+		GameObject mazeObject = (GameObject)Instantiate(prefab);
+		mazeObject.transform.position = new Vector2(x, y);
+		mazeObject.transform.parent = transform;
 	}
 	
 	public void OnPlayerDeath () {
